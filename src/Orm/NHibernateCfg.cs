@@ -8,15 +8,15 @@ namespace ObraFen.Mvc3.Orm
 
     public static class NHibernateCfg
     {
-        private const string _ConnectionString = "Data Source=localhost;Initial Catalog=ObraFenDB;Integrated Security=True;Pooling=False";
+        private const string _ConnectionString = "Host=localhost;Database=ObraFenDB;Username=obrafen;Pooling=False";
         public static Configuration GetConfiguration()
         {
             var cfg = new Configuration();
             cfg.SessionFactoryName("ObraFenDB");
             cfg.DataBaseIntegration(db =>
             {
-                db.Dialect<MsSql2005Dialect>();
-                db.Driver<SqlClientDriver>();
+                db.Dialect<PostgreSQL82Dialect>();
+                db.Driver<NpgsqlDriver>();
                 db.ConnectionString = _ConnectionString;
             });
             return cfg;

@@ -8,7 +8,7 @@ namespace ObraFen.Mvc3.Orm
     {
         public UserInfoMap()
         {
-            Id(map =>
+            Id(map => map.UserId, map =>
             {
                 map.Column("UserInfoID");
                 map.Generator(Generators.Identity);

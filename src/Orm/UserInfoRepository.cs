@@ -23,6 +23,15 @@ namespace ObraFen.Mvc3.Orm
             }
         }
 
+        public List<UserInfo> FindAll()
+        {
+            using (var session = sessionManage.GetSession().OpenSession())
+            {
+                var uob = session.CreateCriteria<UserInfo>().List<UserInfo>();
+                return uob.ToList();
+            }
+        }
+
         public void Save(UserInfo model)
         {
             using (var session = sessionManage.GetSession().OpenSession())

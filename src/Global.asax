@@ -1,0 +1,1 @@
+<%@ Application Inherits="ObraFen.Mvc3.MvcApplication" Language="C#" %>
