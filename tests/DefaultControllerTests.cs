@@ -34,6 +34,7 @@ namespace ObraFen.Mvc3.Tests
         {
             new DefaultController().CreateTable();
             var result = (ViewResult)new DefaultController().ListTable();
+            Assert.Null(NHibernate.Impl.SessionFactoryObjectFactory.GetNamedInstance("ObraFenDB"));
 
             var users = (List<UserInfo>)result.ViewData["ulist"];
             Assert.Equal(TenUsers, users.Select(u => u.UserName));

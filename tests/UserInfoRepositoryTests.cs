@@ -28,6 +28,18 @@ namespace ObraFen.Mvc3.Tests
         }
 
         [Fact]
+        public void RepositoryCallsShareOneSessionFactoryUntilItIsClosed()
+        {
+            var factory = sessionManage.GetSession();
+            Save("a");
+            Assert.Same(factory, sessionManage.GetSession());
+
+            sessionManage.CloseSession();
+            Assert.NotSame(factory, sessionManage.GetSession());
+            Assert.Equal(new[] { "a" }, Names());
+        }
+
+        [Fact]
         public void FindbyExampleFindsOnlyTheUsersOfThatName()
         {
             var first = Save("a");

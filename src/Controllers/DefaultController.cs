@@ -24,7 +24,8 @@ namespace ObraFen.Mvc3.Controllers
                 model.UserName = "测试用户" + i;
                 objuser.Save(model);
             }
-            
+            sessionManage.CloseSession();
+
             return View();
         }
 
@@ -34,6 +35,7 @@ namespace ObraFen.Mvc3.Controllers
 
             UserInfoRepository objuser = new UserInfoRepository(sessionManage);
             var u = objuser.FindAll();
+            sessionManage.CloseSession();
 
             ViewData["ulist"] = u;
 

@@ -9,6 +9,8 @@ namespace ObraFen.Mvc3.Orm
         void CreateDataTable();
 
         void DropDataTable();
+
+        void CloseSession();
     }
 
 }

@@ -43,7 +43,8 @@ namespace ObraFen.Mvc3.Orm
         public ISessionFactory GetSession()
         {
             SchemaMetadataUpdater.QuoteTableAndColumns(conf);
-            sessionFactory = conf.BuildSessionFactory();
+            if (sessionFactory == null || sessionFactory.IsClosed)
+                sessionFactory = conf.BuildSessionFactory();
             return sessionFactory;
         }
 
