@@ -30,12 +30,12 @@ namespace ObraFen.Mvc3.Tests
         [Fact]
         public void RepositoryCallsShareOneSessionFactoryUntilItIsClosed()
         {
-            var factory = sessionManage.GetSession();
+            var factory = sessionManage.GetSessionFactory();
             Save("a");
-            Assert.Same(factory, sessionManage.GetSession());
+            Assert.Same(factory, sessionManage.GetSessionFactory());
 
-            sessionManage.CloseSession();
-            Assert.NotSame(factory, sessionManage.GetSession());
+            sessionManage.CloseSessionFactory();
+            Assert.NotSame(factory, sessionManage.GetSessionFactory());
             Assert.Equal(new[] { "a" }, Names());
         }
 

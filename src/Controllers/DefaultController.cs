@@ -24,7 +24,7 @@ namespace ObraFen.Mvc3.Controllers
                 model.UserName = "测试用户" + i;
                 objuser.Save(model);
             }
-            sessionManage.CloseSession();
+            sessionManage.CloseSessionFactory();
 
             return View();
         }
@@ -35,7 +35,7 @@ namespace ObraFen.Mvc3.Controllers
 
             UserInfoRepository objuser = new UserInfoRepository(sessionManage);
             var u = objuser.FindAll();
-            sessionManage.CloseSession();
+            sessionManage.CloseSessionFactory();
 
             ViewData["ulist"] = u;
 

@@ -4,13 +4,13 @@ namespace ObraFen.Mvc3.Orm
 
     public interface ISessionManager
     {
-        ISessionFactory GetSession();
+        ISessionFactory GetSessionFactory();
 
         void CreateDataTable();
 
         void DropDataTable();
 
-        void CloseSession();
+        void CloseSessionFactory();
     }
 
 }

@@ -40,7 +40,7 @@ namespace ObraFen.Mvc3.Orm
             mapper.AddMapping<TModel>();
         }
 
-        public ISessionFactory GetSession()
+        public ISessionFactory GetSessionFactory()
         {
             SchemaMetadataUpdater.QuoteTableAndColumns(conf);
             if (sessionFactory == null || sessionFactory.IsClosed)
@@ -70,7 +70,7 @@ namespace ObraFen.Mvc3.Orm
                 return null;
         }
 
-        public void CloseSession()
+        public void CloseSessionFactory()
         {
             if (sessionFactory != null)
             {

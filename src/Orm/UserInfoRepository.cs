@@ -16,7 +16,7 @@ namespace ObraFen.Mvc3.Orm
 
         public List<UserInfo> FindbyExample(UserInfo entity)
         {
-            using (var session = sessionManage.GetSession().OpenSession())
+            using (var session = sessionManage.GetSessionFactory().OpenSession())
             {
                 var uob = session.CreateCriteria<UserInfo>().Add(Example.Create(entity)).List<UserInfo>();
                 return uob.ToList();
@@ -25,7 +25,7 @@ namespace ObraFen.Mvc3.Orm
 
         public List<UserInfo> FindAll()
         {
-            using (var session = sessionManage.GetSession().OpenSession())
+            using (var session = sessionManage.GetSessionFactory().OpenSession())
             {
                 var uob = session.CreateCriteria<UserInfo>().List<UserInfo>();
                 return uob.ToList();
@@ -34,7 +34,7 @@ namespace ObraFen.Mvc3.Orm
 
         public void Save(UserInfo model)
         {
-            using (var session = sessionManage.GetSession().OpenSession())
+            using (var session = sessionManage.GetSessionFactory().OpenSession())
             {
                 using (var transaction = session.BeginTransaction())
                 {
@@ -46,7 +46,7 @@ namespace ObraFen.Mvc3.Orm
 
         public void Modify(UserInfo model)
         {
-            using (var session = sessionManage.GetSession().OpenSession())
+            using (var session = sessionManage.GetSessionFactory().OpenSession())
             {
                 using (var transaction = session.BeginTransaction())
                 {
@@ -58,7 +58,7 @@ namespace ObraFen.Mvc3.Orm
 
         public void Remove(UserInfo entity)
         {
-            using (var session = sessionManage.GetSession().OpenSession())
+            using (var session = sessionManage.GetSessionFactory().OpenSession())
             {
                 using (var transaction = session.BeginTransaction())
                 {
@@ -70,7 +70,7 @@ namespace ObraFen.Mvc3.Orm
 
         public void RemoveByID(int Id)
         {
-            using (var session = sessionManage.GetSession().OpenSession())
+            using (var session = sessionManage.GetSessionFactory().OpenSession())
             {
                 using (var transaction = session.BeginTransaction())
                 {
@@ -84,7 +84,7 @@ namespace ObraFen.Mvc3.Orm
 
         public void Removes(string userName)
         {
-            using (var session = sessionManage.GetSession().OpenSession())
+            using (var session = sessionManage.GetSessionFactory().OpenSession())
             {
                 using (var transaction = session.BeginTransaction())
                 {
